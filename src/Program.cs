@@ -14,8 +14,8 @@ namespace RenoveString
 
             if (args.Length != 3)
             {
-                string looger = "Ver：" + FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion.ToString();
-                Console.WriteLine("Combine.exe" + looger);
+                string version = "Ver：" + FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion.ToString();
+                Console.WriteLine("Combine.exe" + version);
                 Console.WriteLine("Usage: Combin.exe FILE_1 FILE_2 OFFSET");
                 return;
             }
